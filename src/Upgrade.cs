@@ -123,11 +123,11 @@ public class Upgrade : MonoBehaviour {
 			bikes[0].SetActive(true);
 			
 			if (IsBikeLocked (1)) {
-				lockrs [1].transform.GetChild (0).gameObject.SetActive (true);
-				lockrs [1].transform.GetChild (1).gameObject.SetActive (false);
+				lockrs [0].transform.GetChild (0).gameObject.SetActive (true);
+				lockrs [0].transform.GetChild (1).gameObject.SetActive (false);
 			} else {
-				lockrs [1].transform.GetChild (0).gameObject.SetActive (false);
-				lockrs [1].transform.GetChild (1).gameObject.SetActive (true);
+				lockrs [0].transform.GetChild (0).gameObject.SetActive (false);
+				lockrs [0].transform.GetChild (1).gameObject.SetActive (true);
 			}
 		}
 		else if (no == 2) {

@@ -19,6 +19,9 @@ public class Game : IDisposable
 	readonly StringWriter output = new StringWriter ();
 	readonly string prefs = Path.GetTempFileName ();
 	public readonly string Opened;
+	public static readonly string[] ToLevelSelection = { "Menu.OnPlayClick", "wait 1" };
+	public static readonly string[] ToGarage = { "Menu.OnPlayClick", "wait 1", "SelectLevel.OnIconClick 1" };
+	public static readonly string[] IntoLevel1 = { "Menu.OnPlayClick", "wait 1", "SelectLevel.OnIconClick 1", "Upgrade.UsingBike 1", "wait 3" };
 
 	/// <param name="saved">String prefs saved before this start, "key value" each.</param>
 	public Game (params string[] saved)
