@@ -6,8 +6,8 @@ using UnityEngine;
 public class Setting : MonoBehaviour {
 
 	public  GameObject OnBtn,OffBtn;
-	// Use this for initialization
-	void Start () {
+	// Runs each time the page opens, so it shows a change made on the Menu page.
+	void OnEnable () {
 		if (AudioListener.volume == 0) {
 			OffBtn.SetActive (true);
 			OnBtn.SetActive (false);
