@@ -55,7 +55,6 @@ public static class Program
 				Console.WriteLine ("no active " + w [1]);
 			else
 				Show (go.transform, "");
-			return;
 		} else if (w [0] == "hit" && w.Length == 3) {
 			Hit (w [1], w [2]);
 			Frame ();

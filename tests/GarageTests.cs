@@ -32,7 +32,7 @@ public class GarageTests
 			Assert.Equal (999, GameManager.SavedCoins);
 			Assert.Equal ("10000", PlayerPrefs.GetString ("BMXBIKEUNLOCKERSKEY", "10000"));
 			GameManager.SavedCoins = 1500;
-			Assert.EndsWith ("lockrs3\n  open\n", game.Do ("Upgrade.OnBuyClick 3", "show lockrs3"));
+			Assert.EndsWith ("lockrs3\n  open\n[Menu] Upgrade\n", game.Do ("Upgrade.OnBuyClick 3", "show lockrs3"));
 			Assert.Equal (500, GameManager.SavedCoins);
 			Assert.Equal ("10100", PlayerPrefs.GetString ("BMXBIKEUNLOCKERSKEY"));
 		}
@@ -47,7 +47,7 @@ public class GarageTests
 			game.Do (Game.ToGarage);
 			Assert.Contains ("[facebook] shared", game.Do ("Upgrade.OnNextBikeClick", "Upgrade.ShareSecondBike", "wait 2.9"));
 			Assert.Equal ("10000", PlayerPrefs.GetString ("BMXBIKEUNLOCKERSKEY", "10000"));
-			Assert.EndsWith ("lockrs2\n  open\n", game.Do ("wait 0.2", "show lockrs2"));
+			Assert.EndsWith ("lockrs2\n  open\n[Menu] Upgrade\n", game.Do ("wait 0.2", "show lockrs2"));
 			game.Do ("Upgrade.OnNextBikeClick", "Upgrade.OnNextBikeClick", "Upgrade.ShareFourthBike", "wait 3.1");
 			Assert.Equal ("11010", PlayerPrefs.GetString ("BMXBIKEUNLOCKERSKEY"));
 		}
@@ -60,8 +60,8 @@ public class GarageTests
 			return;
 		using (Game game = new Game ()) {
 			game.Do (Game.ToGarage);
-			Assert.EndsWith ("vtext2 \"Watch 1 Video's to Unlock\"\n", game.Do ("Upgrade.OnNextBikeClick", "Upgrade.WatchVideoUnlock 2", "show lockrs2"));
-			Assert.EndsWith ("lockrs2\n  open\n", game.Do ("Upgrade.WatchVideoUnlock 2", "show lockrs2"));
+			Assert.EndsWith ("vtext2 \"Watch 1 Video's to Unlock\"\n[Menu] Upgrade\n", game.Do ("Upgrade.OnNextBikeClick", "Upgrade.WatchVideoUnlock 2", "show lockrs2"));
+			Assert.EndsWith ("lockrs2\n  open\n[Menu] Upgrade\n", game.Do ("Upgrade.WatchVideoUnlock 2", "show lockrs2"));
 			Assert.Equal ("11000", PlayerPrefs.GetString ("BMXBIKEUNLOCKERSKEY"));
 		}
 	}

@@ -28,7 +28,7 @@ public class LevelSelectTests
 			return;
 		using (Game game = new Game ()) {
 			game.Do (Game.ToLevelSelection);
-			Assert.EndsWith ("count \"1\"\n", game.Do ("SelectLevel.OnVidClick 2", "show vids2"));
+			Assert.EndsWith ("count \"1\"\n[Menu] LevelSelection\n", game.Do ("SelectLevel.OnVidClick 2", "show vids2"));
 			string levels = game.Do ("SelectLevel.OnVidClick 2", "show LevelSelection");
 			Assert.Contains ("    Level2 [nimg]\n", levels);
 			Assert.DoesNotContain ("  vids2 ", levels);

@@ -11,10 +11,10 @@ public class LevelTests
 			return;
 		using (Game game = new Game ()) {
 			game.Do (Game.IntoLevel1);
-			Assert.EndsWith ("Plane at 0,100,0\n", game.Do ("wait 1", "show Plane"));
+			Assert.EndsWith ("Plane at 0,100,0\n[Level 1]\n", game.Do ("wait 1", "show Plane"));
 			string halfway = game.Do ("hit PlaneZone collider_03", "wait 4.98", "show Plane");
 			Assert.Equal (450, float.Parse (halfway.Split (" at ") [1].Split (',') [0]), 0);
-			Assert.EndsWith ("Plane at 900,100,0\n", game.Do ("wait 6", "show Plane"));
+			Assert.EndsWith ("Plane at 900,100,0\n[Level 1]\n", game.Do ("wait 6", "show Plane"));
 		}
 	}
 
@@ -35,7 +35,7 @@ public class LevelTests
 			Assert.Equal (1, Time.timeScale);
 			game.Do ("hit char_anim CheckPoint2", "UIManager.OnPauseBtnClick");
 			Assert.EndsWith ("[Level 1]\n", game.Do ("Pause.OnReplayClick"));
-			Assert.EndsWith ("char_anim\n  collider_03\n", game.Do ("show char_anim"));
+			Assert.EndsWith ("char_anim\n  collider_03\n[Level 1]\n", game.Do ("show char_anim"));
 			Assert.Contains ("failpage", game.Do ("UIManager.ShowFail", "show Fail"));
 			game.Do ("Fail.OnReplayClick", "SelectLevel.OnIconClick 1", "Upgrade.UsingBike 1", "wait 1", "UIManager.OnPauseBtnClick");
 			Assert.EndsWith ("[Menu] Menu\n", game.Do ("Pause.OnHomeClick"));
@@ -65,7 +65,7 @@ public class LevelTests
 		using (Game game = new Game ()) {
 			game.Do (Game.IntoLevel1);
 			game.Do ("hit char_anim CheckPoint2");
-			Assert.EndsWith ("Fail\n  instantpage\n    _closetimer \"019\"\n    crashtxt\n    crashvid\n    watchVideoBtn\n    FreeResumesBtn\n",
+			Assert.EndsWith ("Fail\n  instantpage\n    _closetimer \"019\"\n    crashtxt\n    crashvid\n    watchVideoBtn\n    FreeResumesBtn\n[Level 1] Fail\n",
 				game.Do ("UIManager.ShowFail", "wait 1", "show Fail"));
 			Assert.DoesNotContain ("failpage", game.Do ("wait 18.9", "show Fail"));
 			Assert.Contains ("Fail\n  failpage\n", game.Do ("wait 0.2", "show Fail"));
@@ -94,7 +94,7 @@ public class LevelTests
 			game.Do (Game.IntoLevel1);
 			game.Do ("hit char_anim CheckPoint1", "hit char_anim CheckPoint2", "UIManager.ShowFail");
 			Assert.Contains ("rewarded video watched to the end", game.Do ("Fail.ResumeOnVideoInsClick"));
-			Assert.Equal ("char_anim at 800,0,0\n  collider_03\n", game.Do ("show char_anim"));
+			Assert.Equal ("char_anim at 800,0,0\n  collider_03\n[Level 1]\n", game.Do ("show char_anim"));
 		}
 	}
 
@@ -110,7 +110,7 @@ public class LevelTests
 			GoogleIAB.payNextPurchase ();
 			game.Do ("Fail.FreeResumes");
 			Assert.Equal ("true", PlayerPrefs.GetString (StoreManager.freeResumesPurchased));
-			Assert.EndsWith ("crashvid\n  ResumeNow\n", game.Do ("Fail.ResumeOnVideoInsClick", "UIManager.ShowFail", "show instantpage"));
+			Assert.EndsWith ("crashvid\n  ResumeNow\n[Level 1] Fail\n", game.Do ("Fail.ResumeOnVideoInsClick", "UIManager.ShowFail", "show instantpage"));
 			Assert.DoesNotContain ("rewarded video", game.Do ("Fail.resumeGameDone"));
 			Assert.StartsWith ("char_anim at 800,0,0\n", game.Do ("show char_anim"));
 		}

@@ -143,7 +143,7 @@ public class MenuTests
 			Assert.DoesNotContain ("limg", game.Do ("SelectLevel.UnlockALlLevels", "show LRoot"));
 			game.Do ("SelectLevel.OnIconClick 1");
 			GoogleIAB.payNextPurchase ();
-			Assert.EndsWith ("lockrs5\n  open\n", game.Do ("Upgrade.UnlockAllBikes", "Upgrade.OnNextBikeClick", "Upgrade.OnNextBikeClick",
+			Assert.EndsWith ("lockrs5\n  open\n[Menu] Upgrade\n", game.Do ("Upgrade.UnlockAllBikes", "Upgrade.OnNextBikeClick", "Upgrade.OnNextBikeClick",
 				"Upgrade.OnNextBikeClick", "Upgrade.OnNextBikeClick", "show lockrs5"));
 		}
 	}
