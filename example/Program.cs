@@ -35,8 +35,7 @@ public static class Program
 			Engine.scenes ["Level " + n] = BuildLevel;
 		new GameObject ("GirlGameConfigs").AddComponent<GirlGameConfigs> ();
 		Application.LoadLevel ("Menu");
-		Engine.Frame ();
-		Engine.Frame ();
+		Frame ();
 		PrintPages ();
 	}
 
