@@ -88,7 +88,7 @@ public class Fail : MonoBehaviour {
 
 	void RunTimer(){
 		closetime--;
-		_closetimer.text = "0"+closetime.ToString ();
+		_closetimer.text = closetime.ToString ("00");
 		if(closetime >0){
 			Invoke ("RunTimer", 1f);
 		}else{

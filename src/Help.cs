@@ -12,7 +12,7 @@ public class Help : MonoBehaviour {
 			col.a = ft;
 			helpimg.color = col;
 			yield return new WaitForSeconds (0.1f);
-			ft += 0.01f;
+			ft += 0.1f;
 		}
 	}
 	/// <summary>

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -73,8 +74,9 @@ public class GarageTests
 			return;
 		using (Game game = new Game ()) {
 			game.Do (Game.ToGarage);
-			Assert.EndsWith ("[Help]\n", game.Do ("Upgrade.UsingBike 1"));
-			Assert.EndsWith ("[Level 1]\n", game.Do ("wait 2.5"));
+			Assert.EndsWith ("[Help]\n", game.Do ("Upgrade.UsingBike 1", "wait 1.2"));
+			Assert.True (Engine.Behaviours ().OfType<Help> ().Single ().helpimg.color.a >= 1f);
+			Assert.EndsWith ("[Level 1]\n", game.Do ("wait 1.3"));
 			Assert.True (PlayerPrefs.HasKey ("bmxracerhelpkey"));
 			Assert.Equal (UpgradeColors.obj.col1, UpgradeColors.obj.mat.color);
 			Assert.Contains ("RPlayer playing music", game.Do ("show RPlayer"));

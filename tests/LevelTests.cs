@@ -65,7 +65,7 @@ public class LevelTests
 		using (Game game = new Game ()) {
 			game.Do (Game.IntoLevel1);
 			game.Do ("hit char_anim CheckPoint2");
-			Assert.EndsWith ("Fail\n  instantpage\n    _closetimer \"019\"\n    crashtxt\n    crashvid\n    watchVideoBtn\n    FreeResumesBtn\n[Level 1] Fail\n",
+			Assert.EndsWith ("Fail\n  instantpage\n    _closetimer \"19\"\n    crashtxt\n    crashvid\n    watchVideoBtn\n    FreeResumesBtn\n[Level 1] Fail\n",
 				game.Do ("UIManager.ShowFail", "wait 1", "show Fail"));
 			Assert.DoesNotContain ("failpage", game.Do ("wait 18.9", "show Fail"));
 			Assert.Contains ("Fail\n  failpage\n", game.Do ("wait 0.2", "show Fail"));
