@@ -41,7 +41,7 @@ public class Upgrade : MonoBehaviour {
 
 	public Text[] vtext;
 	
-	private int cuurentWatchIndex;
+	private int currentWatchIndex;
 	
 	void Start () {
 		mee = this;
@@ -353,7 +353,7 @@ public class Upgrade : MonoBehaviour {
 		if (RPlayer.Instance)
 			RPlayer.Instance.PlayClip1 ();
 		// Stores a 0-based index so the rewarded-video callback knows which bike to credit.
-		cuurentWatchIndex=bno-1;
+		currentWatchIndex=bno-1;
 		GirlGameConfigs.mee.showAnyRewardedVideo(GTARewardType.unlockWeapon);
 	}
 	
@@ -362,16 +362,16 @@ public class Upgrade : MonoBehaviour {
 	/// count reaches the requirement.
 	/// </summary>
 	public void checkVideoUnlockButtons(){
-		PlayerPrefs.SetInt(StoreManager.VideoKeys[cuurentWatchIndex],PlayerPrefs.GetInt( StoreManager.VideoKeys[cuurentWatchIndex],0)+1);
-		vtext[cuurentWatchIndex].text= "Watch "+(StoreManager.VideoCounts[cuurentWatchIndex]-PlayerPrefs.GetInt(StoreManager.VideoKeys[cuurentWatchIndex]))+" Video's to Unlock";
-		if( PlayerPrefs.GetInt( StoreManager.VideoKeys[cuurentWatchIndex])>=StoreManager.VideoCounts[cuurentWatchIndex])
+		PlayerPrefs.SetInt(StoreManager.VideoKeys[currentWatchIndex],PlayerPrefs.GetInt( StoreManager.VideoKeys[currentWatchIndex],0)+1);
+		vtext[currentWatchIndex].text= "Watch "+(StoreManager.VideoCounts[currentWatchIndex]-PlayerPrefs.GetInt(StoreManager.VideoKeys[currentWatchIndex]))+" Video's to Unlock";
+		if( PlayerPrefs.GetInt( StoreManager.VideoKeys[currentWatchIndex])>=StoreManager.VideoCounts[currentWatchIndex])
 		{
-			PlayerPrefs.SetInt(StoreManager.weaponsUnlockSystem[cuurentWatchIndex],1);
+			PlayerPrefs.SetInt(StoreManager.weaponsUnlockSystem[currentWatchIndex],1);
 			// The previous selection is saved before the newly unlocked index is selected.
 			StoreManager.oldWeaponIndex=PlayerPrefs.GetInt(StoreManager.selectedWeaponIndex,0);
-			PlayerPrefs.SetInt(StoreManager.selectedWeaponIndex,cuurentWatchIndex);
-			UnlockBikeNo(cuurentWatchIndex+1);
-			ConditionalBike (cuurentWatchIndex+1);
+			PlayerPrefs.SetInt(StoreManager.selectedWeaponIndex,currentWatchIndex);
+			UnlockBikeNo(currentWatchIndex+1);
+			ConditionalBike (currentWatchIndex+1);
 		}
 	}
 	
