@@ -6,7 +6,7 @@ public class StoreManager {
 	public static string freeResumesPurchased = "BMXRACERFREERESUMES";
 	public static int[] VideoCounts = {0, 2, 3, 4, 5};
 	public static string[] VideoKeys = {"BMXBIKEVIDEOS1", "BMXBIKEVIDEOS2", "BMXBIKEVIDEOS3", "BMXBIKEVIDEOS4", "BMXBIKEVIDEOS5"};
-	public static string[] weaponsUnlockSystem = {"BMXBIKEVIDUNLOCK1", "BMXBIKEVIDUNLOCK2", "BMXBIKEVIDUNLOCK3", "BMXBIKEVIDUNLOCK4", "BMXBIKEVIDUNLOCK5"};
-	public static string selectedWeaponIndex = "BMXSELECTEDBIKEINDEX";
-	public static int oldWeaponIndex;
+	public static string[] bikesUnlockSystem = {"BMXBIKEVIDUNLOCK1", "BMXBIKEVIDUNLOCK2", "BMXBIKEVIDUNLOCK3", "BMXBIKEVIDUNLOCK4", "BMXBIKEVIDUNLOCK5"};
+	public static string selectedBikeIndex = "BMXSELECTEDBIKEINDEX";
+	public static int oldBikeIndex;
 }

@@ -366,10 +366,10 @@ public class Upgrade : MonoBehaviour {
 		vtext[currentWatchIndex].text= "Watch "+(StoreManager.VideoCounts[currentWatchIndex]-PlayerPrefs.GetInt(StoreManager.VideoKeys[currentWatchIndex]))+" Video's to Unlock";
 		if( PlayerPrefs.GetInt( StoreManager.VideoKeys[currentWatchIndex])>=StoreManager.VideoCounts[currentWatchIndex])
 		{
-			PlayerPrefs.SetInt(StoreManager.weaponsUnlockSystem[currentWatchIndex],1);
+			PlayerPrefs.SetInt(StoreManager.bikesUnlockSystem[currentWatchIndex],1);
 			// The previous selection is saved before the newly unlocked index is selected.
-			StoreManager.oldWeaponIndex=PlayerPrefs.GetInt(StoreManager.selectedWeaponIndex,0);
-			PlayerPrefs.SetInt(StoreManager.selectedWeaponIndex,currentWatchIndex);
+			StoreManager.oldBikeIndex=PlayerPrefs.GetInt(StoreManager.selectedBikeIndex,0);
+			PlayerPrefs.SetInt(StoreManager.selectedBikeIndex,currentWatchIndex);
 			UnlockBikeNo(currentWatchIndex+1);
 			ConditionalBike (currentWatchIndex+1);
 		}
