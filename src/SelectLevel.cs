@@ -111,7 +111,7 @@ public class SelectLevel : MonoBehaviour {
 		iTween.MoveFrom (coins,iTween.Hash("x",1500,"time",1,"delay",0.3f,"easeType",iTween.EaseType.easeOutSine,"islocal",true));
 
 		// Only the exact 25-char all-ones string disables the button.
-		if (PlayerPrefs.GetString ("BMXRACERLEVELLOCKS") == "1111111111111111111111111") {
+		if (PlayerPrefs.GetString (LOCKKEY) == "1111111111111111111111111") {
 			unlockbtn.interactable = false;
 		}
 	}

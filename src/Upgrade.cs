@@ -67,7 +67,7 @@ public class Upgrade : MonoBehaviour {
 		iTween.MoveFrom (coins, iTween.Hash ("y", 700, "time", 1,"delay",0.6f,"easeType",iTween.EaseType.easeOutSine ,"islocal", true)); 
 		
 		GirlGameConfigs.hidePlusButton();
-		if (PlayerPrefs.GetString ("BMXBIKEUNLOCKERSKEY") == "11111") {
+		if (PlayerPrefs.GetString (UNLOCKBIKEKEY) == "11111") {
 			unlockall.interactable = false;
 		}
 		
