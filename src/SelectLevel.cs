@@ -190,8 +190,7 @@ public class SelectLevel : MonoBehaviour {
 				newvals += ovals [i];
 			}
 		}
-		ovals = newvals;
-		PlayerPrefs.SetString (LOCKKEY, ovals);
+		PlayerPrefs.SetString (LOCKKEY, newvals);
 	}
 	public void SetUnlockLevel(int lno){
 		string ovals = PlayerPrefs.GetString (LOCKKEY,"1000000000000000000000000");
@@ -203,8 +202,7 @@ public class SelectLevel : MonoBehaviour {
 				newvals += ovals [i];
 			}
 		}
-		ovals = newvals;
-		PlayerPrefs.SetString (LOCKKEY, ovals);
+		PlayerPrefs.SetString (LOCKKEY, newvals);
 	}
 	public void OnBackClick(){
 		this.gameObject.SetActive (false);
