@@ -70,15 +70,15 @@ public class Fail : MonoBehaviour {
         // The flag is stored as the string "true", and Menu seeds it as "false".
         if (PlayerPrefs.GetString(StoreManager.freeResumesPurchased) == "true")
         {
-            FreeResumesBtn.gameObject.SetActive(false);
-            watchVideoBtn.gameObject.SetActive(false);
-            ResumeNow.gameObject.SetActive(true);
+            FreeResumesBtn.SetActive(false);
+            watchVideoBtn.SetActive(false);
+            ResumeNow.SetActive(true);
         }
         else
         {
-            FreeResumesBtn.gameObject.SetActive(true);
-            watchVideoBtn.gameObject.SetActive(true);
-            ResumeNow.gameObject.SetActive(false);
+            FreeResumesBtn.SetActive(true);
+            watchVideoBtn.SetActive(true);
+            ResumeNow.SetActive(false);
         }
 	}
 
