@@ -18,19 +18,19 @@ public class Menu : MonoBehaviour {
 		if(!PlayerPrefs.HasKey("bmxracerbikelevel__25")){
 			string vals = PlayerPrefs.GetString (key, "1000000000000000000000000");
 			if (vals.Length <= 20) {
-				string x = string.Empty;
+				string newvals = string.Empty;
 				for (int j = 0; j < vals.Length; j++) {
-					x += vals [j];
+					newvals += vals [j];
 				}
-				x = x + "00000";
-				PlayerPrefs.SetString (key, x);
+				newvals = newvals + "00000";
+				PlayerPrefs.SetString (key, newvals);
 				PlayerPrefs.SetString ("bmxracerbikelevel__25","IncSuc");
 			}
 
-			string kk = PlayerPrefs.GetString ("VideosUnlocks","bcdefghijklmnopqrstuvvvvv");
-			if (kk.Length <= 20) {
-				kk = kk + "vvvvv";
-				PlayerPrefs.SetString ("VideosUnlocks",kk);
+			string vidunlocks = PlayerPrefs.GetString ("VideosUnlocks","bcdefghijklmnopqrstuvvvvv");
+			if (vidunlocks.Length <= 20) {
+				vidunlocks = vidunlocks + "vvvvv";
+				PlayerPrefs.SetString ("VideosUnlocks",vidunlocks);
 			}
 		}
 
